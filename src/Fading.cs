@@ -16,6 +16,7 @@ public class Fading : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.A))
         {
+            BeginFadeInScene();
         }
     }
 

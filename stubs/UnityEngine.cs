@@ -47,7 +47,6 @@ public class GameObject : Object
 
 	public void SendMessage(string methodName) => scripts.ForEach(script => script.Call(methodName));
 
-	// Each live script gets Start once, then Update, its due coroutines and OnGUI.
 	public static void Frame(float deltaTime, params KeyCode[] keys)
 	{
 		Time.deltaTime = deltaTime;

@@ -63,6 +63,7 @@ public class ScriptTests
 		Assert.Equal(new[] { 0.25f }, Alphas(1));
 		fading.gameObject.SendMessage("OnLevelWasLoaded");
 		Assert.Equal(new[] { 0f }, Alphas(2));
+		Assert.Equal(new[] { 0.25f, 0.5f, 0.25f, 0 }, Alphas(5, KeyCode.A));
 	}
 
 	[Fact]
