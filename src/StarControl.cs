@@ -6,9 +6,9 @@ public class StarControl : MonoBehaviour {
     {
         // Integer Random.Range excludes the max, so this yields 0..9; values 3..9 destroy the
         // star, keeping about three in ten.
-        int GetRandom = Random.Range(0, 10);
+        int thisRand = Random.Range(0, 10);
 
-        if (GetRandom >= 3)
+        if (thisRand >= 3)
         {
             Destroy(gameObject);
         }
