@@ -8,16 +8,13 @@ namespace UnityEngine;
 
 public class Object
 {
-	internal bool destroyed;
-
-	public static implicit operator bool(Object o) => o != null && !o.destroyed;
+	public static implicit operator bool(Object o) => o != null;
 
 	public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		=> new GameObject(original.name + "(Clone)") { transform = { position = position, rotation = rotation } };
 
 	public static void Destroy(Object o)
 	{
-		o.destroyed = true;
 		GameObject.scene.Remove(o as GameObject);
 	}
 }
